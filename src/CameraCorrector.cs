@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns this object a quarter turn, 90 degrees, about the vertical axis.
+/// </summary>
+public class CameraCorrector : MonoBehaviour
+{
+    void Star()
+    {
+        transform.Rotate(0, 90, 0);
+    }
+}

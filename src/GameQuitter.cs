@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class GameQuitter : MonoBehaviour
+{
+    public void Quit()
+    {
+        // Application.Quit has no effect when running inside the editor.
+        Application.Quit();
+    }
+}

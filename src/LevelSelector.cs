@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LevelSelector : MonoBehaviour
+{
+	private void Start()
+	{
+		int levelReached = PlayerPrefs.GetInt("levelToReached", 0);
+		Debug.Log(PlayerPrefs.GetInt("levelToReached").ToString());
+		for (int i = 0; i < this.levleButtons.Length; i++)
+		{
+			// Button i works only once level i+1 is reached; with the default 0, every button
+			// stays locked.
+			if (i + 1 > levelReached)
+			{
+				this.levleButtons[i].interactable = false;
+			}
+		}
+		for (int j = 0; j < this.LockedImages.Length; j++)
+		{
+			if (j + 1 < levelReached)
+			{
+				this.LockedImages[j].SetActive(false);
+			}
+		}
+	}
+
+	public void SelectLevel(string levleName)
+	{
+	}
+
+	public LevelFader fader;
+
+	public Button[] levleButtons;
+
+	public GameObject[] LockedImages;
+}

@@ -1,0 +1,57 @@
+using UnityEngine;
+using UnityEngine.UI;
+/// <summary>
+/// Counts the gem, heart and duration figures up from zero on the end-of-level screen at Speed
+/// units per second, each tally starting only after the one before it.
+/// </summary>
+public class ScoreViewer : MonoBehaviour {
+    public Text jemsText;
+    public Text durationText;
+    public Text HeartText;
+    public PlayerMovement player;
+    public int Speed;
+    private float due1,due2;
+    private int due3;
+    private bool showDuration;
+    private bool showHeart;
+    // Use this for initialization
+    void Start () {
+        jemsText.text   =   string.Empty;
+        durationText.text   =   string.Empty;
+        HeartText.text  =   string.Empty;
+        
+    }
+    
+    // Update is called once per frame
+    void Update () {
+        // Forces normal time every frame, so the tally still advances if the game was paused
+        // before this screen appeared.
+        Time.timeScale  =  1;
+        if (due1 < player.count)
+        {
+            due1 += Time.deltaTime * Speed;
+            jemsText.text = due1.ToString("f0");
+            // The heart tally waits until the gem count has caught up with player.count.
+            if (player.count <= due1)
+            {
+                showHeart = true;
+            }
+        }
+        
+        // Heart and duration share due2, so the duration tally starts at the heart total. With 3
+        // attempts and a Duration of 12, it runs on from 3 up to 12.
+        if (showHeart && due2 < Mathf.FloorToInt(PlayerPrefs.GetInt("attempts")))
+        {
+            due2 += Time.deltaTime * Speed;
+            HeartText.text = due2.ToString("f0");
+            showDuration = true;
+        }
+        // Reached only once the heart block has run for at least one frame, because that block is
+        // what sets showDuration.
+        if (showDuration && due2 < Mathf.FloorToInt(PlayerPrefs.GetFloat("Duration")))
+        {
+            due2 += Time.deltaTime * Speed;
+            durationText.text = due2.ToString("f0");
+        }
+    }
+}
