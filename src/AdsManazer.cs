@@ -7,6 +7,7 @@ public class AdsManazer : MonoBehaviour
 {
 	private void Start()
 	{
+		this.other = base.GetComponent<PlayerMovement>();
 		this._button.SetActive(false);
 		base.StartCoroutine(this.ShowButtonWhenReady());
 	}

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class CameraCorrector : MonoBehaviour
 {
-    void Star()
+    void Start()
     {
         transform.Rotate(0, 90, 0);
     }

@@ -40,9 +40,9 @@ public class ElivatorMovement : MonoBehaviour
 
     private void Update()
     {
-        // Sets toAndFro once the lift's height equals the end point's height exactly. After that
+        // Sets toAndFro once the lift has reached the end point's height. After that
         // FixedUpdate stops moving it.
-        if(rb.transform.position.y == endPoint.transform.position.y)
+        if(rb.transform.position.y >= endPoint.transform.position.y)
         {
             Debug.Log("hey end point reached");
             toAndFro = true;

@@ -4,6 +4,7 @@ public class HazardMover : MonoBehaviour
 {
 	private void Start()
 	{
+		this.ChangePosition();
 	}
 
 	private void FixedUpdate()

@@ -5,12 +5,11 @@ public class LevelSelector : MonoBehaviour
 {
 	private void Start()
 	{
-		int levelReached = PlayerPrefs.GetInt("levelToReached", 0);
-		Debug.Log(PlayerPrefs.GetInt("levelToReached").ToString());
+		int levelReached = PlayerPrefs.GetInt("levelReached", 0);
+		Debug.Log(PlayerPrefs.GetInt("levelReached").ToString());
 		for (int i = 0; i < this.levleButtons.Length; i++)
 		{
-			// Button i works only once level i+1 is reached; with the default 0, every button
-			// stays locked.
+			// Button i works only once level i+1 is reached.
 			if (i + 1 > levelReached)
 			{
 				this.levleButtons[i].interactable = false;
@@ -27,6 +26,7 @@ public class LevelSelector : MonoBehaviour
 
 	public void SelectLevel(string levleName)
 	{
+		this.fader.MoveTo(levleName);
 	}
 
 	public LevelFader fader;

@@ -68,6 +68,7 @@ public class PlayerMovement : MonoBehaviour
         }
         Debug.Log("Flag in Player Movement :" + PlayerPrefs.GetInt("adFlag"));
         controller = GetComponent<Rigidbody>();
+        ex = GetComponent<Checkpoint_loader>();
         controller.drag = drag;
         controller.maxAngularVelocity = terminaRotationSpeed;
         camTransfrom = Camera.main.transform;

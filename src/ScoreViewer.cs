@@ -37,6 +37,11 @@ public class ScoreViewer : MonoBehaviour {
                 showHeart = true;
             }
         }
+        // A tally whose target is already reached counts as done.
+        else
+        {
+            showHeart = true;
+        }
         
         // Heart and duration share due2, so the duration tally starts at the heart total. With 3
         // attempts and a Duration of 12, it runs on from 3 up to 12.
@@ -46,8 +51,11 @@ public class ScoreViewer : MonoBehaviour {
             HeartText.text = due2.ToString("f0");
             showDuration = true;
         }
-        // Reached only once the heart block has run for at least one frame, because that block is
-        // what sets showDuration.
+        else if (showHeart)
+        {
+            showDuration = true;
+        }
+        // Reached once the heart tally has started or is done.
         if (showDuration && due2 < Mathf.FloorToInt(PlayerPrefs.GetFloat("Duration")))
         {
             due2 += Time.deltaTime * Speed;

@@ -17,8 +17,7 @@ public class hurdleInformer : MonoBehaviour
         {
             Debug.Log("Player entered hurdle informer");
             hurdleInformerButton.SetActive(true);
-            // Nothing in this class clears the flag, so from here on Update sets timeScale to 0
-            // every frame.
+            // Until RemoveInformerButton clears the flag, Update sets timeScale to 0 every frame.
             isGamePaused = true;
         }
     }
@@ -30,6 +29,7 @@ public class hurdleInformer : MonoBehaviour
     {
         Destroy(hurdleInformerButton);
         player.SetActive(true);
+        isGamePaused = false;
     }
 
     // Update is called once per frame
