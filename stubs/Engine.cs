@@ -12,13 +12,16 @@ namespace UnityEngine
     public static class Engine
     {
         /// <summary>Each frame lasts this long, before Time.timeScale.</summary>
-        public const float FrameTime = 0.02f;
+        const float FrameTime = 0.02f;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(Object obj, float due)> destroys = new List<(Object, float)>();
         internal static readonly List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
         internal static readonly List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
         internal static bool quit;
+
+        /// <summary>The objects in the scene now, for the host to look at.</summary>
+        public static IReadOnlyList<GameObject> Objects => objects;
 
         /// <summary>Registers the scene that SceneManager loads under this name.</summary>
         public static void AddScene(string name, Action build) => SceneManager.scenes[name] = build;

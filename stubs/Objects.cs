@@ -21,16 +21,11 @@ namespace UnityEngine
                 Engine.destroys.Add((obj, Time.time + t));
         }
 
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
-
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             T copy = Copy(original, out GameObject made);
-            if (parent != null)
-            {
-                made.transform.parent = parent;
-                parent.children.Add(made.transform);
-            }
+            made.transform.parent = parent;
+            parent.children.Add(made.transform);
             return copy;
         }
 
