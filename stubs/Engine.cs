@@ -116,7 +116,7 @@ namespace UnityEngine
         internal static List<T> Active<T>() =>
             objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
 
-        /// <summary>Sends a message to the behaviours there were at its start, started or not, on active objects.</summary>
+        /// <summary>Sends Start to the behaviours not started yet, or another message to those started, on active objects.</summary>
         static void Send(string message, bool started = true)
         {
             var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.started == started).ToList();
