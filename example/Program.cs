@@ -47,8 +47,7 @@ Engine.AddScene("Menu", () =>
 
 Engine.AddScene("Level01", () =>
 {
-    var camera = Make<Camera>("Main Camera");
-    camera.gameObject.tag = "MainCamera";
+    var camera = Make<Camera>("Main Camera", "MainCamera");
     camera.transform.position = new Vector3(0, 5, -10);
 
     var moveKnob = new GameObject("Knob");
@@ -62,8 +61,7 @@ Engine.AddScene("Level01", () =>
     moveKnob.transform.SetParent(padRect);
     pad = movePad.AddComponent<VirtualJoyStick>();
 
-    var body = Make<Rigidbody>("Ball");
-    body.gameObject.tag = "Player";
+    var body = Make<Rigidbody>("Ball", "Player");
     body.useGravity = false;
     body.gameObject.AddComponent<Collider>();
     ball = body.gameObject.AddComponent<PlayerMovement>();
@@ -104,15 +102,19 @@ Engine.AddScene("Level01", () =>
     gameUI.withoutIntro = new GameObject("Without intro");
     gameUI.introCutsceneCam = new GameObject("Intro cutscene camera");
 
-    Zone("Gem", "Pickup", new Vector3(3, 0, 0));
-    checkpoint = Zone("Checkpoint", "Untagged", new Vector3(6, 0, 0)).gameObject.AddComponent<CPTimelineTrigger>();
+    var zones = new[] { Make<Collider>("Gem", "Pickup"), Make<Collider>("Checkpoint"), Make<Collider>("Enemy", "Enemy"), Make<Collider>("Win zone", "WinPos") };
+    zones[0].transform.position = new Vector3(3, 0, 0);
+    zones[1].transform.position = new Vector3(6, 0, 0);
+    zones[2].transform.position = new Vector3(8, 0, -3);
+    zones[3].transform.position = new Vector3(14, 0, 0);
+    zones[3].size = new Vector3(2, 2, 6);
+    Array.ForEach(zones, zone => zone.isTrigger = true);
+    checkpoint = zones[1].gameObject.AddComponent<CPTimelineTrigger>();
     checkpoint.other = ball;
     checkpoint.player = ball.gameObject;
     checkpoint.retryBtn = ball.l_F_withCheckpoint;
     checkpoint.deathScreen = ball.levelFailed;
     checkpoint.angelObject = new GameObject("Angel");
-    Zone("Enemy", "Enemy", new Vector3(8, 0, -3));
-    Zone("Win zone", "WinPos", new Vector3(14, 0, 0)).size = new Vector3(2, 2, 6);
 });
 
 SceneManager.LoadScene("Splash");
@@ -131,7 +133,8 @@ Engine.Step();
 Console.WriteLine("> Sound on: music muted = " + sound.audioObject.mute);
 settings.LevelSelectorActivator();
 Engine.Step();
-Console.WriteLine("> Level selector: " + Levels());
+Console.WriteLine("> Level selector: level 1 open = " + selector.levleButtons[0].interactable + ", level 2 open = "
+    + selector.levleButtons[1].interactable + ", level 2 lock shown = " + selector.LockedImages[0].activeSelf);
 selector.SelectLevel("Level01");
 Engine.Step(2);
 Console.WriteLine("> Level01 loaded: ball at " + ball.transform.position + ", score " + ball.scoreText.text);
@@ -182,21 +185,11 @@ fader.MoveTo("Menu");
 Engine.Step(2);
 settings.LevelSelectorActivator();
 Engine.Step();
-Console.WriteLine("> Back in the menu: " + Levels());
+Console.WriteLine("> Back in the menu: level 2 open = " + selector.levleButtons[1].interactable + ", level 2 lock shown = "
+    + selector.LockedImages[0].activeSelf);
 quitter.Quit();
 Engine.Step();
 Console.WriteLine("> Quit: the loop runs no more frames");
 
-string Levels() => "level 1 open = " + selector.levleButtons[0].interactable + ", level 2 open = " + selector.levleButtons[1].interactable
-    + ", level 2 lock shown = " + selector.LockedImages[0].activeSelf;
-
-static T Make<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
-
-static Collider Zone(string name, string tag, Vector3 at)
-{
-    var zone = Make<Collider>(name);
-    zone.gameObject.tag = tag;
-    zone.isTrigger = true;
-    zone.transform.position = at;
-    return zone;
-}
+static T Make<T>(string name, string tag = "Untagged") where T : Component, new() =>
+    new GameObject(name) { tag = tag }.AddComponent<T>();
