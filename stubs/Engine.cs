@@ -122,7 +122,7 @@ namespace UnityEngine
             var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.started == started).ToList();
             foreach (MonoBehaviour b in behaviours)
             {
-                if (!b.gameObject.activeInHierarchy || b.destroyed)
+                if (!b.gameObject.activeInHierarchy)
                     continue;
                 b.started = true;
                 Call(b, message);
