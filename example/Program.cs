@@ -41,7 +41,7 @@ Engine.AddScene("Menu", () =>
     settings.leveSelector = selector.gameObject;
     selector.fader = fader = Make<LevelFader>("Fader");
     selector.levleButtons = new[] { Make<Button>("Level 1"), Make<Button>("Level 2") };
-    selector.LockedImages = new[] { new GameObject("Level 2 lock") };
+    selector.LockedImages = new[] { new GameObject("Level 1 lock"), new GameObject("Level 2 lock") };
     quitter = Make<GameQuitter>("Quit");
 });
 
@@ -134,7 +134,7 @@ Console.WriteLine("> Sound on: music muted = " + sound.audioObject.mute);
 settings.LevelSelectorActivator();
 Engine.Step();
 Console.WriteLine("> Level selector: level 1 open = " + selector.levleButtons[0].interactable + ", level 2 open = "
-    + selector.levleButtons[1].interactable + ", level 2 lock shown = " + selector.LockedImages[0].activeSelf);
+    + selector.levleButtons[1].interactable + ", level 2 lock shown = " + selector.LockedImages[1].activeSelf);
 selector.SelectLevel("Level01");
 Engine.Step(2);
 Console.WriteLine("> Level01 loaded: ball at " + ball.transform.position + ", score " + ball.scoreText.text);
@@ -186,7 +186,7 @@ Engine.Step(2);
 settings.LevelSelectorActivator();
 Engine.Step();
 Console.WriteLine("> Back in the menu: level 2 open = " + selector.levleButtons[1].interactable + ", level 2 lock shown = "
-    + selector.LockedImages[0].activeSelf);
+    + selector.LockedImages[1].activeSelf);
 quitter.Quit();
 Engine.Step();
 Console.WriteLine("> Quit: the loop runs no more frames");

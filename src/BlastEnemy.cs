@@ -13,6 +13,7 @@ public class BlastEnemy : MonoBehaviour {
 		// True only on the frame the press begins, so holding the button spawns one explosion.
 		if (Input.GetButtonDown("Fire1")){
 			GameObject clone = Instantiate (explosion, explosion_instance.position, explosion_instance.rotation) as GameObject;
+			clone.SetActive (true);
 			Debug.Log ("Player fired");
 			Destroy (aiEnemy);
 		}

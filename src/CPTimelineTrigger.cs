@@ -52,7 +52,7 @@ public class CPTimelineTrigger : MonoBehaviour
         Debug.Log(PlayerPrefs.GetInt("attempts"));
         // Undoes the pause, which stops time.
         Time.timeScale = 1;
-        player.transform.rotation.Set(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         other.isPaused = false;
         retryBtn.SetActive(false);
         other.moveSpeed = 15;

@@ -17,7 +17,7 @@ public class LevelSelector : MonoBehaviour
 		}
 		for (int j = 0; j < this.LockedImages.Length; j++)
 		{
-			if (j + 1 < levelReached)
+			if (j + 1 <= levelReached)
 			{
 				this.LockedImages[j].SetActive(false);
 			}

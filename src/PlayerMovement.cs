@@ -153,6 +153,7 @@ public class PlayerMovement : MonoBehaviour
                 Jump(false);
                 jumpBtn.SetActive(true);
                 dueTime = 0.0f;
+                isJumped = false;
             }
         }
         // Setting isAlive false from outside counts one failure toward the ad threshold, and only

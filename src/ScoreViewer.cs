@@ -11,7 +11,7 @@ public class ScoreViewer : MonoBehaviour {
     public PlayerMovement player;
     public int Speed;
     private float due1,due2;
-    private int due3;
+    private float due3;
     private bool showDuration;
     private bool showHeart;
     // Use this for initialization
@@ -43,23 +43,22 @@ public class ScoreViewer : MonoBehaviour {
             showHeart = true;
         }
         
-        // Heart and duration share due2, so the duration tally starts at the heart total. With 3
-        // attempts and a Duration of 12, it runs on from 3 up to 12.
+        // The duration tally has its own counter and waits until the heart tally is done.
         if (showHeart && due2 < Mathf.FloorToInt(PlayerPrefs.GetInt("attempts")))
         {
             due2 += Time.deltaTime * Speed;
             HeartText.text = due2.ToString("f0");
-            showDuration = true;
+            showDuration = PlayerPrefs.GetInt("attempts") <= due2;
         }
         else if (showHeart)
         {
             showDuration = true;
         }
-        // Reached once the heart tally has started or is done.
-        if (showDuration && due2 < Mathf.FloorToInt(PlayerPrefs.GetFloat("Duration")))
+        // Reached once the heart tally is done.
+        if (showDuration && due3 < Mathf.FloorToInt(PlayerPrefs.GetFloat("Duration")))
         {
-            due2 += Time.deltaTime * Speed;
-            durationText.text = due2.ToString("f0");
+            due3 += Time.deltaTime * Speed;
+            durationText.text = due3.ToString("f0");
         }
     }
 }

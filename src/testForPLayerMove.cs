@@ -84,8 +84,8 @@ public virtual void OnPointerDown(PointerEventData ped) {
 	// Update is called once per frame
 	void Update () {
         
-        // Once a jump starts, "isJumping" is cleared after just over one second. isJumped is never
-        // reset, so from then on the timer keeps firing about once a second.
+        // Once a jump starts, "isJumping" is cleared after just over one second, which also stops
+        // the timer.
         if(isJumped)
         {
             dueTime +=Time.deltaTime;
@@ -101,6 +101,6 @@ public virtual void OnPointerDown(PointerEventData ped) {
     public void Jump(bool state)
     {
         anim.SetBool("isJumping" , state);
-        isJumped = true;
+        isJumped = state;
     }
 }

@@ -54,8 +54,6 @@ namespace UnityEngine
 
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
-        public void Set(float newX, float newY, float newZ, float newW) { x = newX; y = newY; z = newZ; w = newW; }
-
         /// <summary>Degrees; turns about z, then x, then y.</summary>
         public static Quaternion Euler(float x, float y, float z)
         {

@@ -191,7 +191,9 @@ public class LevelTests : GameTest
         Assert.DoesNotContain(crate.gameObject, Engine.Objects);
         Assert.Equal(new Vector3(2, 0, 0), Engine.Objects.Single(o => o.name == "Broken(Clone)").transform.position);
         Assert.DoesNotContain(blast.aiEnemy, Engine.Objects);
-        Assert.Equal(new Vector3(1, 2, 3), Engine.Objects.Single(o => o.name == "explosion(Clone)").transform.position);
+        var explosion = Engine.Objects.Single(o => o.name == "explosion(Clone)");
+        Assert.True(explosion.activeSelf);
+        Assert.Equal(new Vector3(1, 2, 3), explosion.transform.position);
     }
 
     [Fact]
@@ -215,6 +217,10 @@ public class LevelTests : GameTest
         Assert.True(run.anim.GetBool("isJumping"));
         Engine.Step(55);
         Assert.False(run.anim.GetBool("isJumping"));
+        Engine.Step(25);
+        run.MoveEthan();
+        Engine.Step(30);
+        Assert.True(run.anim.GetBool("isJumping"));
 
         side.OnPointerDown(Touch(330, 150));
         Engine.Step(50);

@@ -122,15 +122,15 @@ public class MenuTests : GameTest
         var selector = Make<LevelSelector>();
         selector.fader = Make<LevelFader>();
         selector.levleButtons = new[] { Make<Button>(), Make<Button>(), Make<Button>() };
-        selector.LockedImages = new[] { new GameObject("Lock 2"), new GameObject("Lock 3") };
+        selector.LockedImages = new[] { new GameObject("Lock 1"), new GameObject("Lock 2"), new GameObject("Lock 3") };
         var unlocker = Make<LevelUnlockerManazer>();
         unlocker.levelBtns = new[] { Make<Button>(), Make<Button>(), Make<Button>() };
         unlocker.imagesToBeDeleted = new[] { new GameObject("Mark 1"), new GameObject("Mark 2"), new GameObject("Mark 3") };
         Engine.Step();
         foreach (var buttons in new[] { selector.levleButtons, unlocker.levelBtns })
             Assert.Equal(new[] { true, true, false }, System.Array.ConvertAll(buttons, b => b.interactable));
-        Assert.Equal(new[] { false, true }, System.Array.ConvertAll(selector.LockedImages, i => i.activeSelf));
-        Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(unlocker.imagesToBeDeleted, i => i.activeSelf));
+        foreach (var locks in new[] { selector.LockedImages, unlocker.imagesToBeDeleted })
+            Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(locks, i => i.activeSelf));
 
         Time.timeScale = 0;
         selector.SelectLevel("Level02");

@@ -158,10 +158,12 @@ public class PlayerTests : GameTest
         Box("Enemy", ball.transform.position);
         Engine.Step(2);
         Assert.True(ball.l_F_withCheckpoint.activeSelf);
+        ball.transform.rotation = Quaternion.Euler(0, 90, 0);
         checkpoint.LoadCheckpoint();
         checkpoint.MenuDeactivator();
         Engine.Step();
         AssertNear(new Vector3(5, 0, 0), ball.transform.position);
+        Assert.Equal(Quaternion.identity, ball.transform.rotation);
         Assert.Equal("1", ball.retryRemaining.text);
         Assert.False(ball.l_F_withCheckpoint.activeSelf || ball.levelFailed.activeSelf);
         Assert.Equal(1, Time.timeScale);
@@ -240,9 +242,12 @@ public class PlayerTests : GameTest
         PlayerPrefs.SetFloat("Duration", duration);
         Engine.Step();
         ball.count = gems;
-        Engine.Step(150);
+        string hearts = attempts == 0 ? "" : attempts.ToString();
+        for (int frame = 0; frame < 150; frame++, Engine.Step())
+            if (score.HeartText.text != hearts)
+                Assert.Equal("", score.durationText.text);
         Assert.Equal(gems == 0 ? "" : gems.ToString(), score.jemsText.text);
-        Assert.Equal(attempts == 0 ? "" : attempts.ToString(), score.HeartText.text);
+        Assert.Equal(hearts, score.HeartText.text);
         Assert.Equal(duration.ToString(), score.durationText.text);
     }
 
