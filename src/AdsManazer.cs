@@ -46,7 +46,7 @@ public class AdsManazer : MonoBehaviour
 		{
 			Advertisement.Show("rewardedVideo", new ShowOptions
 			{
-				resultCallback = new Action<ShowResult>(this.HandleAdResult)
+				resultCallback = this.HandleAdResult
 			});
 		}
 	}

@@ -21,7 +21,7 @@ public class BgLevelLoader : MonoBehaviour
         // Rounding a float in [0, 5] gives 0 to 5 inclusive, so RandomHints needs at least six
         // entries. For example, 4.6 becomes 5.
         randomInt = UnityEngine.Random.Range(0f, 5f);
-        RandomNum = (int)Mathf.RoundToInt(randomInt);
+        RandomNum = Mathf.RoundToInt(randomInt);
         Debug.Log("Random Int is : " + RandomNum);
     }
 
@@ -47,7 +47,7 @@ public class BgLevelLoader : MonoBehaviour
             LoadingBar.value = progress;
             progress = progress * 100f;
             // Rounded to a whole number so the label shows no decimals.
-            progress = (int)Mathf.RoundToInt(progress);
+            progress = Mathf.RoundToInt(progress);
             percentage.text = "Loading...." + progress + "%";
             yield return null;
         }

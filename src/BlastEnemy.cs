@@ -12,7 +12,7 @@ public class BlastEnemy : MonoBehaviour {
 	private void Update(){
 		// True only on the frame the press begins, so holding the button spawns one explosion.
 		if (Input.GetButtonDown("Fire1")){
-			GameObject clone = Instantiate (explosion, explosion_instance.position, explosion_instance.rotation) as GameObject;
+			GameObject clone = Instantiate (explosion, explosion_instance.position, explosion_instance.rotation);
 			clone.SetActive (true);
 			Debug.Log ("Player fired");
 			Destroy (aiEnemy);

@@ -9,8 +9,7 @@ public class HammerRotator : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-		float x = this.tiltAngle;
-		Quaternion targetRotation = Quaternion.Euler(x, 0f, 0f);
+		Quaternion targetRotation = Quaternion.Euler(this.tiltAngle, 0f, 0f);
 		// Eases toward the target: with smooth 2 and a 0.02 s step, each physics step covers 4% of
 		// the remaining rotation.
 		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, targetRotation, Time.deltaTime * this.smooth);

@@ -44,7 +44,7 @@ public class ScoreViewer : MonoBehaviour {
         }
         
         // The duration tally has its own counter and waits until the heart tally is done.
-        if (showHeart && due2 < Mathf.FloorToInt(PlayerPrefs.GetInt("attempts")))
+        if (showHeart && due2 < PlayerPrefs.GetInt("attempts"))
         {
             due2 += Time.deltaTime * Speed;
             HeartText.text = due2.ToString("f0");
