@@ -13,15 +13,15 @@ public class BgLevelLoader : MonoBehaviour
 
 
     public GameObject[] RandomHints;
-    private float randomInt;
+    private float randomValue;
     private int RandomNum;
 
     private void Start()
     {
         // Rounding a float in [0, 5] gives 0 to 5 inclusive, so RandomHints needs at least six
         // entries. For example, 4.6 becomes 5.
-        randomInt = UnityEngine.Random.Range(0f, 5f);
-        RandomNum = Mathf.RoundToInt(randomInt);
+        randomValue = UnityEngine.Random.Range(0f, 5f);
+        RandomNum = Mathf.RoundToInt(randomValue);
         Debug.Log("Random Int is : " + RandomNum);
     }
 

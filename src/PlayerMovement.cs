@@ -31,7 +31,7 @@ public class PlayerMovement : MonoBehaviour
     public Text retryRemaining;
     public GameObject levelFailed;
     public GameObject l_F_withCheckpoint;
-    Checkpoint_loader ex;
+    Checkpoint_loader checkpointLoader;
     public float deathHeight;
     public bool isPaused;
     public int testInt;
@@ -68,7 +68,7 @@ public class PlayerMovement : MonoBehaviour
         }
         Debug.Log("Flag in Player Movement :" + PlayerPrefs.GetInt("adFlag"));
         controller = GetComponent<Rigidbody>();
-        ex = GetComponent<Checkpoint_loader>();
+        checkpointLoader = GetComponent<Checkpoint_loader>();
         controller.drag = drag;
         controller.maxAngularVelocity = terminaRotationSpeed;
         camTransfrom = Camera.main.transform;
@@ -88,7 +88,7 @@ public class PlayerMovement : MonoBehaviour
             PlayerPrefs.SetInt("CheckActivated", 0);
             Debug.Log(PlayerPrefs.GetInt("CheckActivated"));
         }
-        ex.DeleteCheckpoint();
+        checkpointLoader.DeleteCheckpoint();
         isPlayerWon = false;
         isPaused = false;
     }

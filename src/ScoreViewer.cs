@@ -10,8 +10,8 @@ public class ScoreViewer : MonoBehaviour {
     public Text HeartText;
     public PlayerMovement player;
     public int Speed;
-    private float due1,due2;
-    private float due3;
+    private float jemsTally,heartTally;
+    private float durationTally;
     private bool showDuration;
     private bool showHeart;
     // Use this for initialization
@@ -27,12 +27,12 @@ public class ScoreViewer : MonoBehaviour {
         // Forces normal time every frame, so the tally still advances if the game was paused
         // before this screen appeared.
         Time.timeScale  =  1;
-        if (due1 < player.count)
+        if (jemsTally < player.count)
         {
-            due1 += Time.deltaTime * Speed;
-            jemsText.text = due1.ToString("f0");
+            jemsTally += Time.deltaTime * Speed;
+            jemsText.text = jemsTally.ToString("f0");
             // The heart tally waits until the gem count has caught up with player.count.
-            if (player.count <= due1)
+            if (player.count <= jemsTally)
             {
                 showHeart = true;
             }
@@ -44,21 +44,21 @@ public class ScoreViewer : MonoBehaviour {
         }
         
         // The duration tally has its own counter and waits until the heart tally is done.
-        if (showHeart && due2 < PlayerPrefs.GetInt("attempts"))
+        if (showHeart && heartTally < PlayerPrefs.GetInt("attempts"))
         {
-            due2 += Time.deltaTime * Speed;
-            HeartText.text = due2.ToString("f0");
-            showDuration = PlayerPrefs.GetInt("attempts") <= due2;
+            heartTally += Time.deltaTime * Speed;
+            HeartText.text = heartTally.ToString("f0");
+            showDuration = PlayerPrefs.GetInt("attempts") <= heartTally;
         }
         else if (showHeart)
         {
             showDuration = true;
         }
         // Reached once the heart tally is done.
-        if (showDuration && due3 < Mathf.FloorToInt(PlayerPrefs.GetFloat("Duration")))
+        if (showDuration && durationTally < Mathf.FloorToInt(PlayerPrefs.GetFloat("Duration")))
         {
-            due3 += Time.deltaTime * Speed;
-            durationText.text = due3.ToString("f0");
+            durationTally += Time.deltaTime * Speed;
+            durationText.text = durationTally.ToString("f0");
         }
     }
 }
