@@ -32,7 +32,6 @@ public class EthanMovement : MonoBehaviour
         if(moveJoystic.InputDirection != Vector3.zero)
         {
             direction = moveJoystic.InputDirection;
-            Vector3 camDirection = camTransfrom.TransformDirection(direction);
             // Translate works in Aj's local space, so Aj moves along its own forward axis at
             // moveSpeed units per second.
             Aj.transform.Translate(Vector3.forward *Time.deltaTime * moveSpeed);
